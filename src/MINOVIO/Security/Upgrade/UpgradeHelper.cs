@@ -7,6 +7,7 @@ using System.Text;
 using Sage.ActivitySecurity.MINOVIO;
 using Sage.Business.AOF;
 using Sage.Business.Security;
+using Sage.MINOVIO.Security.Upgrade;
 
 namespace Sage.ActivitySecurity.MINOVIO
 {
@@ -97,7 +98,7 @@ namespace Sage.ActivitySecurity.MINOVIO
         public static ActivityServices GetSecurityActivity(string securityActivityName)
         {
             ActivityServices activityServices = new ActivityServices();
-            activityServices.SessionInfo = SecuritySetup.RetrieveSession();
+            activityServices.SessionInfo = SessionHelper.RetrieveSession();
             if (!string.IsNullOrEmpty(securityActivityName))
             {
                 activityServices.GetActivityByName(securityActivityName);
@@ -133,7 +134,7 @@ namespace Sage.ActivitySecurity.MINOVIO
             string actName = activityName;
             int count = 0;
             ActivityServices activity = new ActivityServices();
-            activity.SessionInfo = SecuritySetup.RetrieveSession();
+            activity.SessionInfo = SessionHelper.RetrieveSession();
 
             // ensure uniqueness by appending a counter until we find one that matches
             while (activity.CachedActivity != null && count <= 10000)
@@ -151,7 +152,7 @@ namespace Sage.ActivitySecurity.MINOVIO
         static ActivityServices CreateNewSecurityActivity(string activityName, string activityDescription)
         {
             ActivityServices activityServices = new ActivityServices();
-            activityServices.SessionInfo = SecuritySetup.RetrieveSession();
+            activityServices.SessionInfo = SessionHelper.RetrieveSession();
             activityServices.GetActivityByName(activityName);
             if (activityServices.CachedActivity == null)
             {
