@@ -128,6 +128,19 @@ namespace Sage.Business.AOF
             {
                 Data.ReadXml(_path, XmlReadMode.IgnoreSchema);
             }
+            foreach (DataTable table in Data.Tables)
+            {
+                foreach (DataColumn column in table.Columns)
+                {
+                    foreach (DataRow row in table.Rows)
+                    {
+                        if (row[column] is DBNull)
+                        {
+                            row[column] = column.DefaultValue;
+                        }
+                    }
+                }
+            }
             Data.AcceptChanges();
         }
 

@@ -135,15 +135,16 @@ namespace Sage.ActivitySecurity.MINOVIO
             int count = 0;
             ActivityServices activity = new ActivityServices();
             activity.SessionInfo = SessionHelper.RetrieveSession();
+            activity.GetActivityByName(actName);
 
             // ensure uniqueness by appending a counter until we find one that matches
             while (activity.CachedActivity != null && count <= 10000)
             {
-                activity.GetActivityByName(actName);
                 count++;
                 string sCount = count.ToString(CultureInfo.InvariantCulture);
                 actName = actName.Remove(actName.Length - sCount.Length, sCount.Length);
                 actName = actName.Insert(actName.Length - 1, sCount);
+                activity.GetActivityByName(actName);
             }
 
             return actName;
