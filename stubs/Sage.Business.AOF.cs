@@ -121,6 +121,7 @@ namespace Sage.Business.AOF
             }
         }
 
+        /// <summary>Reads the file; a value that it leaves out takes its column's default.</summary>
         void Reload()
         {
             Data.Clear();
