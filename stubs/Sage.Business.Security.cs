@@ -349,15 +349,18 @@ namespace Sage.Business.Security
         }
     }
 
-    /// <summary>The stand-in checks no privileges, so an escalation has nothing to grant or take back.</summary>
     public static class SecurityServices
     {
+        static readonly HashSet<string> _escalationLicenses = new HashSet<string>();
+
         public static void InvokePrivilegeEscalationLicense(string license)
         {
+            _escalationLicenses.Add(license);
         }
 
         public static void ExpirePrivilegeEscalationLicense(string license)
         {
+            _escalationLicenses.Remove(license);
         }
 
         /// <summary>Reloads every open database from its file.</summary>
