@@ -351,6 +351,7 @@ namespace Sage.Business.Security
 
     public static class SecurityServices
     {
+        /// <summary>The privilege-escalation keys in force.</summary>
         static readonly HashSet<string> _escalationLicenses = new HashSet<string>();
 
         public static void InvokePrivilegeEscalationLicense(string license)
