@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using Sage.ActivitySecurity.MINOVIO;
+using Sage.Business.Security;
 using Xunit;
 using static Sage.MINOVIO.Security.Upgrade.Tests.TestDatabase;
 
@@ -44,6 +49,19 @@ namespace Sage.MINOVIO.Security.Upgrade.Tests
             // with no role, Application Administrator alone
             name = helper.CreateActivity("", "/data/Other.dat", "Acme", "", false);
             Assert.Equal(new[] { "admin" }, db.Linked("ActivityRole", db.Id("Activity", name)));
+        }
+
+        [Fact]
+        public void CreateActivity_ExpiresTheEscalationWhenTheSaveFails()
+        {
+            TestDatabase db = new TestDatabase(Admin, Activity("payroll", "Payroll Data"));
+            File.Delete(db.FilePath);
+            Directory.CreateDirectory(db.FilePath); // the database file can't be written
+            IUpgradeHelper helper = new UpgradeHelper();
+
+            Assert.ThrowsAny<Exception>(() => helper.CreateActivity("Payroll Data", "/data/Payroll.dat", "Acme", "", true));
+            HashSet<string> inForce = (HashSet<string>)typeof(SecurityServices).GetField("_escalationLicenses", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.Empty(inForce);
         }
     }
 }

@@ -82,10 +82,16 @@ namespace Sage.ActivitySecurity.MINOVIO
                 {
                     SecurityServices.InvokePrivilegeEscalationLicense(_escelationLicense);
                 }
-                activityServices.SaveActivity();
-                if (escalatePrivs)
+                try
                 {
-                    SecurityServices.ExpirePrivilegeEscalationLicense(_escelationLicense);
+                    activityServices.SaveActivity();
+                }
+                finally
+                {
+                    if (escalatePrivs)
+                    {
+                        SecurityServices.ExpirePrivilegeEscalationLicense(_escelationLicense);
+                    }
                 }
                 return activityServices.CachedActivity.ActivityName;
             }
