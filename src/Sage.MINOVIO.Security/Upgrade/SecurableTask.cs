@@ -321,10 +321,10 @@ namespace Sage.MINOVIO.Security.Upgrade
       }
       else
       {
-        string sParentActivityCategoryID = ActivityCategoryClass.GetIdFromName( _acServices.EntityService, ApplicationActivityCategoryName );
-        string sMyActivityCategoryID     = ActivityCategoryClass.GetIdFromName( _acServices.EntityService, ParentActivityCategoryName );
+        string sAppActCatID              = ActivityCategoryClass.GetIdFromName( _acServices.EntityService, ApplicationActivityCategoryName );
+        string sParentActivityCategoryID = ActivityCategoryClass.GetIdFromName( _acServices.EntityService, ParentActivityCategoryName );
 
-        DataTable dtCategories = _acServices.GetAllSubCategories( sMyActivityCategoryID );
+        DataTable dtCategories = _acServices.GetAllSubCategories( sParentActivityCategoryID );
         string sCategoryName;
 
         foreach ( DataRow dr in dtCategories.Rows )
@@ -340,7 +340,7 @@ namespace Sage.MINOVIO.Security.Upgrade
           }
         }
 
-        CreateNewSecurityActivityCategory( sMyActivityCategoryID, sParentActivityCategoryID );
+        CreateNewSecurityActivityCategory( sParentActivityCategoryID, sAppActCatID );
       }
     }
 

@@ -56,7 +56,7 @@ namespace Sage.MINOVIO.Security.Upgrade
 			securableTaskList.AddTask(CreateARElectronicAccountSettingsTask());
 			securableTaskList.AddTask(CreateARVoidElectronicPaymentTask());
 			securableTaskList.AddTask(CreateARDeleteElectronicPaymentTask());
-			securableTaskList.AddTask(CreateARDLinkUnLinkElectronicPaymentTask());
+			securableTaskList.AddTask(CreateARLinkUnLinkElectronicPaymentTask());
 			securableTaskList.AddTask(CreateAPVendorSetupElectronicPaymentTask());
 			securableTaskList.AddTask(CreateAPVendorSetup1099Task());
 			securableTaskList.AddTask(CreateAPVendorSetupT5018Task());
@@ -1055,7 +1055,7 @@ namespace Sage.MINOVIO.Security.Upgrade
 			return securableTask;
 		}
 
-		private SecurableTask CreateARDLinkUnLinkElectronicPaymentTask()
+		private SecurableTask CreateARLinkUnLinkElectronicPaymentTask()
 		{
 			SecurableTask securableTask = new SecurableTask();
 
