@@ -129,10 +129,9 @@ namespace Sage.ActivitySecurity.MINOVIO
 
         static string GetActivityDescriptionForLegacyDataFile(string fullFilePath, string companyName)
         {
-            string description = string.Format(MINOVIO.Properties.Resources.ActivityDescription,
+            return string.Format(MINOVIO.Properties.Resources.ActivityDescription,
                 Path.GetFileName(fullFilePath),
                 companyName);
-            return description;
         }
 
         static string GetUniqueActivityName(string activityName)

@@ -196,7 +196,7 @@ namespace Sage.MINOVIO.Security.Upgrade
     //---------------------------------------------------------------------
     private void UpdateActivityCategoryTrackedToFalse()
     {
-      ActivityCategoryClass acc = _acServices.GetActivityCategory( ActivityCategoryClass.GetIdFromName( _acServices.EntityService, NewActivityCategoryName ) );
+      _acServices.GetActivityCategory( ActivityCategoryClass.GetIdFromName( _acServices.EntityService, NewActivityCategoryName ) );
 
       if ( _acServices.CachedActivityCategory != null &&
            _acServices.CachedActivityCategory.ActivityCategoryName.Equals( NewActivityCategoryName ) )
@@ -217,7 +217,7 @@ namespace Sage.MINOVIO.Security.Upgrade
     {
       if ( !String.IsNullOrEmpty(NewActivityCategoryName) )
       {
-        ActivityCategoryClass acc = _acServices.GetActivityCategory( ActivityCategoryClass.GetIdFromName( _acServices.EntityService, NewActivityCategoryName ) );
+        _acServices.GetActivityCategory( ActivityCategoryClass.GetIdFromName( _acServices.EntityService, NewActivityCategoryName ) );
 
         if ( _acServices.CachedActivityCategory != null &&
              _acServices.CachedActivityCategory.ActivityCategoryName.Equals( NewActivityCategoryName ) )
@@ -349,7 +349,7 @@ namespace Sage.MINOVIO.Security.Upgrade
     {
       bool bRet = false;
 
-      ActivityCategoryClass sac = _acServices.GetActivityCategory( ActivityCategoryClass.GetIdFromName( _acServices.EntityService, NewActivityCategoryName ) );
+      _acServices.GetActivityCategory( ActivityCategoryClass.GetIdFromName( _acServices.EntityService, NewActivityCategoryName ) );
 
       if ( _acServices.CachedActivityCategory != null &&
            _acServices.CachedActivityCategory.ActivityCategoryName.Equals( NewActivityCategoryName ) )

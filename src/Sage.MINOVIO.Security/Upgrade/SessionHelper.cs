@@ -13,8 +13,7 @@ namespace Sage.MINOVIO.Security.Upgrade
         /// </summary>
         public static ISession RetrieveSession()
         {
-            WorkingSet wsArgs = new WorkingSet();
-            return RetrieveSession(wsArgs);
+            return RetrieveSession(new WorkingSet());
         }
 
         /// <summary>
