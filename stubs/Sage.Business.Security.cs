@@ -301,10 +301,9 @@ namespace Sage.Business.Security
             _roles = Relations(CachedActivityCategory, "CategoryRole", "Role");
         }
 
-        public ActivityCategoryClass GetActivityCategory(string activityCategoryId)
+        public void GetActivityCategory(string activityCategoryId)
         {
             Load(Find("ActivityCategory", "ActivityCategoryId", activityCategoryId));
-            return CachedActivityCategory;
         }
 
         public void NewActivityCategory()
